@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class mobilebutton : MonoBehaviour
+{
+	public bool showMobileButton = true;
+	public virtual void Start()
+	{
+		bool show = true;
+		// Only ever turns the GUITexture on; otherwise its scene state stays.
+		if (showMobileButton == show)
+			transform.GetComponent<GUITexture>().enabled = true;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
