@@ -163,13 +163,12 @@ public class GameTests
 		host.Do("load level2");
 		host.Do("key escape");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.True(On<GUIText>("paused text") && host.Find("resume graphics").activeSelf);
-		Assert.False(On<GUITexture>("darken screen"));
+		Assert.True(On<GUITexture>("darken screen") && On<GUIText>("paused text") && host.Find("resume graphics").activeSelf);
 		host.Do("click 400 300");
 		Assert.Equal(0f, Time.timeScale);
 		host.Do("click 400 400");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.False(host.Find("resume graphics").activeSelf);
+		Assert.False(On<GUITexture>("darken screen") || host.Find("resume graphics").activeSelf);
 		host.Do("click 400 400");
 		Assert.Equal(1f, Time.timeScale);
 		host.Do("click 790 590");

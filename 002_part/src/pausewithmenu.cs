@@ -43,7 +43,7 @@ public partial class pausewithmenu : MonoBehaviour
 		{
 			isPaused = true;
 			Time.timeScale = 0;
-			darkenScreen.GetComponent<GUITexture>().enabled = false;
+			darkenScreen.GetComponent<GUITexture>().enabled = true;
 			pausedText.GetComponent<GUIText>().enabled = true;
 			resumeGraphics.SetActive(true);
 		}
