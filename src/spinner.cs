@@ -12,8 +12,12 @@ public class spinner : MonoBehaviour
 	{
 		// Adds 180 degrees per second around Y, scaled by frame time, so spinning stops while
 		// timeScale is 0.
-		float _y19 = transform.eulerAngles.y + 180*Time.deltaTime;var _eulerAngles20 = transform.eulerAngles;_eulerAngles20.y = _y19;transform.eulerAngles = _eulerAngles20;
-		float _z21 = transform.eulerAngles.z + 90*Time.deltaTime;var _eulerAngles22 = transform.eulerAngles;_eulerAngles22.z = _z21;transform.eulerAngles = _eulerAngles22;
+		Vector3 eulerAngles = transform.eulerAngles;
+		eulerAngles.y += 180*Time.deltaTime;
+		transform.eulerAngles = eulerAngles;
+		eulerAngles = transform.eulerAngles;
+		eulerAngles.z += 90*Time.deltaTime;
+		transform.eulerAngles = eulerAngles;
 	}
 	
 	public virtual void Main()
