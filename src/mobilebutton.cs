@@ -7,9 +7,8 @@ public class mobilebutton : MonoBehaviour
 	public bool showMobileButton = true;
 	public virtual void Start()
 	{
-		bool show = true;
 		// Only ever turns the GUITexture on; otherwise its scene state stays.
-		if (showMobileButton == show)
+		if (showMobileButton)
 			transform.GetComponent<GUITexture>().enabled = true;
 	}
 	

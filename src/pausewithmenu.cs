@@ -17,13 +17,12 @@ public partial class pausewithmenu : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool menuOn = true;
 		Vector3 touchCoordinates = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 		if (Input.GetKeyDown("escape"))
 			doPause();
 		// While paused, a click strictly between 0.53 and 0.8 of screen height resumes play, at
 		// any x.
-		if (isPaused == menuOn)
+		if (isPaused)
 			if (Input.GetMouseButtonDown(0))
 				if (!(touchCoordinates.y <= 0.53f))
 					if (!(touchCoordinates.y >= 0.8f))
